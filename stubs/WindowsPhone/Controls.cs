@@ -1,8 +1,5 @@
 // Stand-in of the Windows Phone platform: the controls, pages and frame navigation that the app and its XAML use.
-using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -19,14 +16,12 @@ namespace System.Windows.Controls
     public class ContentControl : Control
     {
         public object Content { get; set; }
-
         internal override IEnumerable<object> LogicalChildren => new[] { Content };
     }
 
     public class Button : ContentControl
     {
         public event EventHandler<RoutedEventArgs> Click;
-
         internal void RaiseClick() => Click?.Invoke(this, new RoutedEventArgs());
     }
 
@@ -35,11 +30,8 @@ namespace System.Windows.Controls
     public class Page : UserControl
     {
         public NavigationService NavigationService { get; internal set; }
-
         public NavigationContext NavigationContext { get; internal set; }
-
         protected virtual void OnNavigatedTo(NavigationEventArgs e) { }
-
         internal void RaiseNavigatedTo(NavigationEventArgs e) => OnNavigatedTo(e);
     }
 
@@ -51,9 +43,7 @@ namespace System.Windows.Controls
     public class TextBox : Control
     {
         public string Text { get; set; } = "";
-
         public event EventHandler<KeyEventArgs> KeyUp;
-
         internal void RaiseKeyUp() => KeyUp?.Invoke(this, new KeyEventArgs());
     }
 
@@ -64,8 +54,7 @@ namespace System.Windows.Controls
 
     public class Panel : FrameworkElement
     {
-        public List<UIElement> Children { get; } = new List<UIElement>();
-
+        public List<UIElement> Children { get; } = new();
         internal override IEnumerable<object> LogicalChildren => Children;
     }
 
@@ -79,7 +68,6 @@ namespace System.Windows.Controls
     {
         private IEnumerable itemsSource;
         private object selectedItem;
-
         public IList Items { get; } = new List<object>();
 
         /// <summary>Setting it clears the selection.</summary>
@@ -103,7 +91,6 @@ namespace System.Windows.Controls
         }
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
-
         internal IEnumerable<object> Shown => (ItemsSource ?? Items).Cast<object>();
 
         internal string Display(object item) =>
@@ -118,7 +105,6 @@ namespace System.Windows.Navigation
     public class NavigationEventArgs : EventArgs
     {
         internal NavigationEventArgs(Uri uri) { Uri = uri; }
-
         public Uri Uri { get; }
     }
 
@@ -130,7 +116,6 @@ namespace System.Windows.Navigation
     public class NavigationContext
     {
         internal NavigationContext(IDictionary<string, string> queryString) { QueryString = queryString; }
-
         public IDictionary<string, string> QueryString { get; }
     }
 
@@ -138,11 +123,8 @@ namespace System.Windows.Navigation
     public class NavigationService
     {
         private readonly Microsoft.Phone.Controls.PhoneApplicationFrame frame;
-
         internal NavigationService(Microsoft.Phone.Controls.PhoneApplicationFrame frame) { this.frame = frame; }
-
         public bool Navigate(Uri source) => frame.Navigate(source);
-
         public void GoBack() => frame.GoBack();
     }
 }
@@ -163,14 +145,10 @@ namespace Microsoft.Phone.Controls
     /// <summary>Shows one page at a time, loaded by the path of its XAML, and keeps a back stack.</summary>
     public class PhoneApplicationFrame : ContentControl
     {
-        private readonly Stack<(PhoneApplicationPage Page, Uri Uri)> pages = new Stack<(PhoneApplicationPage, Uri)>();
-
+        private readonly Stack<(PhoneApplicationPage Page, Uri Uri)> pages = new();
         public PhoneApplicationFrame() { Application.Current.Frame = this; }
-
         public event EventHandler<NavigationEventArgs> Navigated;
-
         public event EventHandler<NavigationFailedEventArgs> NavigationFailed;
-
         internal bool CanGoBack => pages.Count > 1;
 
         public bool Navigate(Uri source)

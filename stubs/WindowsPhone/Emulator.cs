@@ -1,11 +1,7 @@
 // Stand-in of the phone device and its Start screen: starts an app at its start page and takes a user's
 // actions, printing the screen after each once the app is idle. Its UI thread is the thread that calls Do.
-using System;
 using System.Collections.Concurrent;
-using System.IO;
-using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Phone.Controls;
@@ -16,8 +12,6 @@ namespace Microsoft.Phone.Emulation
 {
     public class Emulator
     {
-        public const string Actions = "start | tap NAME-OR-TEXT | type NAME TEXT | pick NAME ITEM | back | tiles | open N | quit";
-
         private readonly Func<Application> createApp;
         private readonly string startPage;
         private readonly UiThread ui = new UiThread();
@@ -61,12 +55,12 @@ namespace Microsoft.Phone.Emulation
                     if (button.IsEnabled) Run(button.RaiseClick);
                     break;
                 case "tap":
-                    var bar = Page.ApplicationBar;
+                    var bar = Page.ApplicationBar ?? new ApplicationBar();
                     var barItem = bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>())
-                                     .First(b => b.Text == argument + (text == "" ? "" : " " + text));
+                                     .FirstOrDefault(b => b.Text == argument) ?? throw new ArgumentException("no button " + argument);
                     if (barItem.IsEnabled) Run(barItem.RaiseClick);
                     break;
-                default: throw new ArgumentException("unknown action; actions: " + Actions);
+                default: throw new ArgumentException("unknown action: " + words[0]);
             }
             return Screen(words[0] == "tiles");
         }
@@ -170,7 +164,7 @@ namespace Microsoft.Phone.Emulation
 
         private class UiThread : SynchronizationContext
         {
-            internal readonly BlockingCollection<(SendOrPostCallback Callback, object State)> Queue = new BlockingCollection<(SendOrPostCallback, object)>();
+            internal readonly BlockingCollection<(SendOrPostCallback Callback, object State)> Queue = new();
             private int pending;
 
             internal int Pending => Volatile.Read(ref pending);

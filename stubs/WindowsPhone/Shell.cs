@@ -1,9 +1,5 @@
 // Stand-in of the Windows Phone platform: the app's lifecycle, app bar, tiles, browser task and bitmaps.
-using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Windows;
 using Microsoft.Phone.Shell;
 using SkiaSharp;
@@ -24,43 +20,29 @@ namespace Microsoft.Phone.Shell
     public class PhoneApplicationService
     {
         public PhoneApplicationService() { Current = this; }
-
         public static PhoneApplicationService Current { get; private set; }
-
         public IdleDetectionMode UserIdleDetectionMode { get; set; }
-
         public event EventHandler<LaunchingEventArgs> Launching;
-
         public event EventHandler<ActivatedEventArgs> Activated;
-
         public event EventHandler<DeactivatedEventArgs> Deactivated;
-
         public event EventHandler<ClosingEventArgs> Closing;
-
         internal void Launch() => Launching?.Invoke(this, new LaunchingEventArgs());
-
         internal void Activate() => Activated?.Invoke(this, new ActivatedEventArgs());
-
         internal void Deactivate() => Deactivated?.Invoke(this, new DeactivatedEventArgs());
-
         internal void Close() => Closing?.Invoke(this, new ClosingEventArgs());
     }
 
     public class ApplicationBar
     {
         public IList Buttons { get; } = new List<object>();
-
         public IList MenuItems { get; } = new List<object>();
     }
 
     public class ApplicationBarMenuItem
     {
         public string Text { get; set; }
-
         public bool IsEnabled { get; set; } = true;
-
         public event EventHandler Click;
-
         internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
     }
 
@@ -77,12 +59,9 @@ namespace Microsoft.Phone.Shell
     /// <summary>The tiles pinned on the Start screen, which outlive the app.</summary>
     public class ShellTile
     {
-        private static readonly List<ShellTile> tiles = new List<ShellTile>();
-
+        private static readonly List<ShellTile> tiles = new();
         public static IEnumerable<ShellTile> ActiveTiles => tiles.ToList();
-
         public Uri NavigationUri { get; private set; }
-
         internal StandardTileData Data { get; private set; }
 
         public static void Create(Uri navigationUri, StandardTileData initialData)
@@ -102,7 +81,6 @@ namespace Microsoft.Phone.Tasks
     {
         /// <summary>The address the browser shows; null while it is closed.</summary>
         internal static string Open;
-
         public string URL { get; set; }
 
         /// <summary>Opens the browser, which sends the app to the background.</summary>
@@ -120,9 +98,7 @@ namespace System.Windows.Media.Imaging
     public class WriteableBitmap
     {
         public WriteableBitmap(int pixelWidth, int pixelHeight) { }
-
         public void Render(UIElement element, System.Windows.Media.Transform transform) { }
-
         public void Invalidate() { }
     }
 

@@ -1,10 +1,8 @@
 // Stand-in of the Windows Phone platform: Silverlight's System.Windows as the app uses it, with the XAML
 // loader behind Application.LoadComponent. Plain: no layout, drawing, styles or templates.
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Data;
 using System.Xml.Linq;
@@ -14,41 +12,31 @@ namespace System.Windows
 {
     public enum Visibility { Visible, Collapsed }
 
-    public struct Size
-    {
-        public Size(double width, double height) { }
-    }
+    public struct Size { public Size(double width, double height) { } }
 
-    public struct Rect
-    {
-        public Rect(double x, double y, double width, double height) { }
-    }
+    public struct Rect { public Rect(double x, double y, double width, double height) { } }
 
     public class RoutedEventArgs : EventArgs { }
 
     public class DependencyProperty
     {
         internal DependencyProperty(string name) { Name = name; }
-
         internal string Name { get; }
     }
 
     public class UIElement
     {
         public Visibility Visibility { get; set; }
-
         public void Measure(Size availableSize) { }
-
         public void Arrange(Rect finalRect) { }
     }
 
     public class FrameworkElement : UIElement
     {
-        internal readonly Dictionary<string, object> Names = new Dictionary<string, object>();
-        internal readonly Dictionary<string, BindingExpression> Bindings = new Dictionary<string, BindingExpression>();
+        internal readonly Dictionary<string, object> Names = new();
+        internal readonly Dictionary<string, BindingExpression> Bindings = new();
         private object dataContext;
         private bool ownDataContext;
-
         public string Name { get; set; }
 
         /// <summary>Setting it updates the bindings of this element and of everything under it.</summary>
@@ -59,7 +47,6 @@ namespace System.Windows
         }
 
         internal virtual IEnumerable<object> LogicalChildren => Enumerable.Empty<object>();
-
         public object FindName(string name) => Names.TryGetValue(name, out var element) ? element : null;
 
         public BindingExpression GetBindingExpression(DependencyProperty dp) =>
@@ -78,24 +65,17 @@ namespace System.Windows
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
         internal ApplicationUnhandledExceptionEventArgs(Exception exception) { ExceptionObject = exception; }
-
         public Exception ExceptionObject { get; }
-
         public bool Handled { get; set; }
     }
 
     public class Application
     {
         public Application() { Current = this; }
-
         public static Application Current { get; private set; }
-
         public UIElement RootVisual { get; set; }
-
         public IList ApplicationLifetimeObjects { get; } = new List<object>();
-
         internal PhoneApplicationFrame Frame { get; set; }
-
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
         /// <summary>Fills the given root object from the XAML that the address names.</summary>
@@ -116,8 +96,7 @@ namespace System.Windows
 
     public static class MessageBox
     {
-        internal static readonly List<string> Shown = new List<string>();
-
+        internal static readonly List<string> Shown = new();
         public static void Show(string messageBoxText) => Shown.Add(messageBoxText);
     }
 
