@@ -29,7 +29,8 @@ namespace BeachWeather.Services
         }
 
         private static readonly List<Entry> Entries =
-            JsonSerializer.Deserialize<List<Entry>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "places.json")));
+            JsonSerializer.Deserialize<List<Entry>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "places.json")),
+                new JsonSerializerOptions { ReadCommentHandling = JsonCommentHandling.Skip });
 
         public List<Place> GetBeachesByName(string value) =>
             Entries.Where(e => e.Place.Name.Contains(value, StringComparison.OrdinalIgnoreCase)).Select(e => e.Place).ToList();
