@@ -22,7 +22,6 @@ namespace Microsoft.Phone.Emulation
         {
             this.createApp = createApp;
             this.startPage = startPage;
-            WebBrowserTask.Open = null;
         }
 
         private PhoneApplicationPage Page => (PhoneApplicationPage)app.Frame.Content;
