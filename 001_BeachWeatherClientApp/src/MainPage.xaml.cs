@@ -46,12 +46,20 @@ namespace BeachWeather.ClientApp
         }
 
         /// <summary>
-        /// Reading e.Result rethrows any error of the call, so a failed request throws here rather
-        /// than showing txtNotFound.
+        /// A failed request shows a message rather than txtNotFound; reading e.Result would rethrow
+        /// its error.
         /// </summary>
         void _client_GetBeachesByNameCompleted(object sender, BeachWeatherServices.GetBeachesByNameCompletedEventArgs e)
         {
             this.Locals.ItemsSource = null;
+            if (e.Error != null)
+            {
+                MessageBox.Show("The server could not be reached. Try again later.");
+                progressBar.IsIndeterminate = false;
+                progressBar.Visibility = System.Windows.Visibility.Collapsed;
+                this.Locals.Visibility = System.Windows.Visibility.Visible;
+                return;
+            }
             var results = e.Result;
             // A null or empty result shows txtNotFound, and the list is still made visible, empty.
             if (results == null || results.Count == 0)
@@ -74,6 +82,14 @@ namespace BeachWeather.ClientApp
         /// </summary>
         void _client_GetBeachByIDCompleted(object sender, BeachWeatherServices.GetBeachByIDCompletedEventArgs e)
         {
+            progressBar.IsIndeterminate = false;
+            progressBar.Visibility = System.Windows.Visibility.Collapsed;
+            this.Locals.Visibility = System.Windows.Visibility.Visible;
+            if (e.Error != null)
+            {
+                MessageBox.Show("The server could not be reached. Try again later.");
+                return;
+            }
             var result = e.Result;
 
             Tiles.BeachSimple btTemplate = new Tiles.BeachSimple(result);
@@ -92,7 +108,7 @@ namespace BeachWeather.ClientApp
             System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication();
 
             // create a directory for the tile image locally
-            string isoTileFolder = "/Shared/ShellContent/tile.jpg";
+            string isoTileFolder = "/Shared/ShellContent/tile" + result.ID + ".jpg";
             if (!myStore.DirectoryExists("/Shared/ShellContent"))
             {
                 myStore.CreateDirectory("/Shared/ShellContent");
@@ -102,7 +118,7 @@ namespace BeachWeather.ClientApp
             using (System.IO.IsolatedStorage.IsolatedStorageFileStream fileStream = myStore.OpenFile(isoTileFolder, System.IO.FileMode.Create))
             {
                 // Orientation 0, quality 100 of 0–100; FileMode.Create replaces any earlier
-                // tile.jpg.
+                // image of this beach.
                 largeTileBmp.SaveJpeg(fileStream, 173, 173, 0, 100);
             }
 

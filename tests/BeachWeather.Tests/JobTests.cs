@@ -15,9 +15,15 @@ namespace BeachWeather.Tests
     /// <summary>The service stand-in, started in-process at the address of ServiceReferences.ClientConfig.</summary>
     public sealed class ServiceFixture : IDisposable
     {
-        private readonly Microsoft.AspNetCore.Builder.WebApplication service = Services.Service.Build(new string[0]);
+        private Microsoft.AspNetCore.Builder.WebApplication service;
 
-        public ServiceFixture() { service.StartAsync().Wait(); }
+        public ServiceFixture() { Start(); }
+
+        public void Start()
+        {
+            service = Services.Service.Build(new string[0]);
+            service.StartAsync().Wait();
+        }
 
         public void Dispose() => service.StopAsync().Wait();
     }
@@ -26,9 +32,11 @@ namespace BeachWeather.Tests
     public class JobTests : IClassFixture<ServiceFixture>
     {
         private readonly Emulator phone = new Emulator(() => new App(), "/MainPage.xaml");
+        private readonly ServiceFixture service;
 
-        public JobTests()
+        public JobTests(ServiceFixture service)
         {
+            this.service = service;
             // A clean phone: nothing stored, nothing pinned, and no settings left in memory by another test.
             IsolatedStorageFile.GetUserStoreForApplication().Remove();
             foreach (var tile in ShellTile.ActiveTiles) tile.Delete();
@@ -80,11 +88,11 @@ namespace BeachWeather.Tests
         {
             SearchAndPick("guincho", "Praia do Guincho");
             phone.Do("tap pin");
-            phone.Do("tap pin");
+            Assert.Contains("* Praia do Guincho", phone.Do("tap pin"));
 
             var tile = Assert.Single(ShellTile.ActiveTiles);
             Assert.Equal("/Pages/BeachDetail.xaml?ID=102", tile.NavigationUri.OriginalString);
-            using (var image = IsolatedStorageFile.GetUserStoreForApplication().OpenFile("/Shared/ShellContent/tile.jpg", FileMode.Open))
+            using (var image = IsolatedStorageFile.GetUserStoreForApplication().OpenFile("/Shared/ShellContent/tile102.jpg", FileMode.Open))
                 Assert.Equal(new[] { 0xFF, 0xD8 }, new[] { image.ReadByte(), image.ReadByte() });
 
             tile.Delete();
@@ -105,6 +113,24 @@ namespace BeachWeather.Tests
             Assert.Contains("--- BeachDetail ---", screen);
             Assert.Contains("Nazaré", screen);
             Assert.Contains("6.5", screen);
+        }
+
+        [Fact]
+        public void FailedServiceCallsShowAMessageAndKeepTheAppRunning()
+        {
+            SearchAndPick("naz", "Nazaré");
+            phone.Do("tap pin");
+            service.Dispose();
+            try
+            {
+                var screen = phone.Do("tap pin");
+                Assert.Contains("message: The server could not be reached", screen);
+                Assert.Contains("* Nazaré", screen);
+                Assert.Contains("message: The server could not be reached", phone.Do("tap btSearch"));
+                phone.Do("quit");
+                Assert.Contains("--- BeachDetail ---", phone.Do("open 1"));
+            }
+            finally { service.Start(); }
         }
 
         [Fact]

@@ -27,6 +27,11 @@ namespace BeachWeather.ClientApp.Pages
 
         void _client_GetBeachByIDCompleted(object sender, BeachWeatherServices.GetBeachByIDCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("The server could not be reached. Try again later.");
+                return;
+            }
             this.DataContext = e.Result;
         }
     }
