@@ -21,12 +21,12 @@ namespace BeachWeather.ClientApp.DataManager
         {
             // Returns null when nothing has been saved yet, in which case the defaults from the
             // constructor stay in place.
-            object newSettings = StorageFiles.Read<BeachWeather.ClientApp.DataManager.Settings>("settings");
+            object newSettings = StorageFiles.Read<Settings>("settings");
             if (newSettings != null)
             {
                 // Writes through the shared App instance rather than this one, so the loaded
                 // settings land on App.DataManager whichever instance calls this.
-                App.DataManager.Settings = (BeachWeather.ClientApp.DataManager.Settings)newSettings;
+                App.DataManager.Settings = (Settings)newSettings;
             }
 
             // Set even when no file was found, because defaults count as loaded data.
@@ -39,7 +39,7 @@ namespace BeachWeather.ClientApp.DataManager
         {
             // Always saves the shared instance's settings under the same "settings" key that
             // LoadData reads.
-            StorageFiles.Write<BeachWeather.ClientApp.DataManager.Settings>("settings", App.DataManager.Settings);
+            StorageFiles.Write<Settings>("settings", App.DataManager.Settings);
         }
 
 

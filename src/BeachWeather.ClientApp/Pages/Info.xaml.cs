@@ -6,7 +6,7 @@ using Microsoft.Phone.Tasks;
 
 namespace BeachWeather.ClientApp.Pages
 {
-    public partial class Info : global::Microsoft.Phone.Controls.PhoneApplicationPage
+    public partial class Info : PhoneApplicationPage
     {
         // Constructor
         public Info()
@@ -24,7 +24,7 @@ namespace BeachWeather.ClientApp.Pages
             WebBrowserTask task = new WebBrowserTask();
             // The address is taken from the button's text, so the Button content in XAML must stay
             // a single TextBlock or this cast throws.
-            task.URL = ((TextBlock)((System.Windows.Controls.Button)sender).Content).Text;
+            task.URL = ((TextBlock)((Button)sender).Content).Text;
             task.Show();
         }
 
