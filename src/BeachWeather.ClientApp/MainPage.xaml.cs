@@ -108,14 +108,14 @@ namespace BeachWeather.ClientApp
             System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication();
 
             // create a directory for the tile image locally
-            string isoTileFolder = "/Shared/ShellContent/tile" + result.ID + ".jpg";
+            string isoTilePath = "/Shared/ShellContent/tile" + result.ID + ".jpg";
             if (!myStore.DirectoryExists("/Shared/ShellContent"))
             {
                 myStore.CreateDirectory("/Shared/ShellContent");
             }
 
             // write to local storage
-            using (System.IO.IsolatedStorage.IsolatedStorageFileStream fileStream = myStore.OpenFile(isoTileFolder, System.IO.FileMode.Create))
+            using (System.IO.IsolatedStorage.IsolatedStorageFileStream fileStream = myStore.OpenFile(isoTilePath, System.IO.FileMode.Create))
             {
                 // Orientation 0, quality 100 of 0–100; FileMode.Create replaces any earlier
                 // image of this beach.
@@ -125,14 +125,14 @@ namespace BeachWeather.ClientApp
 
             var tileData = new Microsoft.Phone.Shell.StandardTileData()
             {
-                BackgroundImage = new Uri("isostore:" + isoTileFolder, UriKind.Absolute)
+                BackgroundImage = new Uri("isostore:" + isoTilePath, UriKind.Absolute)
             };
 
             var _navURL = new Uri("/Pages/BeachDetail.xaml?ID=" + result.ID, UriKind.Relative);
 
             // ShellTile.Create throws for a URI that is already pinned, so a tile for the same
             // beach ID is deleted first.
-            var activeTile = Microsoft.Phone.Shell.ShellTile.ActiveTiles.FirstOrDefault(X => X.NavigationUri == _navURL);
+            var activeTile = Microsoft.Phone.Shell.ShellTile.ActiveTiles.FirstOrDefault(tile => tile.NavigationUri == _navURL);
             if (activeTile != null)
             {
                 activeTile.Delete();
@@ -170,10 +170,9 @@ namespace BeachWeather.ClientApp
 
                 // Locals holds the Place list from the search; the lookup uses IDGuru, not ID.
                 var sItem = (BeachWeatherServices.Place)this.Locals.SelectedItem;
-                var _id = sItem.IDGuru;
                 BeachWeatherServices.WeatherDataServicesClient _client = new BeachWeatherServices.WeatherDataServicesClient();
                 _client.GetBeachByIDCompleted += new EventHandler<BeachWeatherServices.GetBeachByIDCompletedEventArgs>(_client_GetBeachByIDCompleted);
-                _client.GetBeachByIDAsync(_id);
+                _client.GetBeachByIDAsync(sItem.IDGuru);
             }
             else
             {
