@@ -52,12 +52,12 @@ namespace BeachWeather.ClientApp
         void _client_GetBeachesByNameCompleted(object sender, BeachWeatherServices.GetBeachesByNameCompletedEventArgs e)
         {
             this.Locals.ItemsSource = null;
+            progressBar.IsIndeterminate = false;
+            progressBar.Visibility = System.Windows.Visibility.Collapsed;
+            this.Locals.Visibility = System.Windows.Visibility.Visible;
             if (e.Error != null)
             {
                 MessageBox.Show("The server could not be reached. Try again later.");
-                progressBar.IsIndeterminate = false;
-                progressBar.Visibility = System.Windows.Visibility.Collapsed;
-                this.Locals.Visibility = System.Windows.Visibility.Visible;
                 return;
             }
             var results = e.Result;
@@ -71,9 +71,6 @@ namespace BeachWeather.ClientApp
                 this.txtNotFound.Visibility = System.Windows.Visibility.Collapsed;
             }
             this.Locals.ItemsSource = e.Result;
-            progressBar.IsIndeterminate = false;
-            progressBar.Visibility = System.Windows.Visibility.Collapsed;
-            this.Locals.Visibility = System.Windows.Visibility.Visible;
         }
 
         /// <summary>
